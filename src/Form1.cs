@@ -1506,7 +1506,7 @@ namespace DropClientManager
         }
     }
 
-    public static class Extensions2
+    public static partial class Extensions2
     {
         /// <summary>
         /// Searches all descendants by node Name, which holds the configuration Index, and returns
@@ -1515,11 +1515,6 @@ namespace DropClientManager
         public static TreeNode FindSingleNode(this TreeNodeCollection coll, string s)
         {
             TreeNode[] result = coll.Find(s, true);
-            return result.Length == 0 ? null : result[0];
-        }
-        public static TreeNode FindSingleNode(this TreeView tv, string s)
-        {
-            TreeNode[] result = tv.Nodes.Find(s, true);
             return result.Length == 0 ? null : result[0];
         }
     }    

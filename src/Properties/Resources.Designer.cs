@@ -295,6 +295,15 @@ namespace DropClientManager.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No log file was found for this configuration.
+        /// </summary>
+        internal static string Form1_err_NoLog {
+            get {
+                return ResourceManager.GetString("Form1_err_NoLog", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Additional Folders.
         /// </summary>
         internal static string Form1_expanelFolders_ExtraTitle {
@@ -556,11 +565,29 @@ namespace DropClientManager.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Please enter a name to use for the new label..
+        /// </summary>
+        internal static string Form1_msg_EnterLabel {
+            get {
+                return ResourceManager.GetString("Form1_msg_EnterLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Please enter a name to use for the new config..
         /// </summary>
         internal static string Form1_msg_EnterName {
             get {
                 return ResourceManager.GetString("Form1_msg_EnterName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please enter the inbox folder for the new config..
+        /// </summary>
+        internal static string Form1_msg_InboxFolder {
+            get {
+                return ResourceManager.GetString("Form1_msg_InboxFolder", resourceCulture);
             }
         }
         
@@ -579,6 +606,15 @@ namespace DropClientManager.Properties {
         internal static string Form1_msg_NewConfig {
             get {
                 return ResourceManager.GetString("Form1_msg_NewConfig", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;New Label&gt;.
+        /// </summary>
+        internal static string Form1_msg_NewLabel {
+            get {
+                return ResourceManager.GetString("Form1_msg_NewLabel", resourceCulture);
             }
         }
         
@@ -619,7 +655,7 @@ namespace DropClientManager.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Find and Replace.
+        ///   Looks up a localized string similar to Draw.
         /// </summary>
         internal static string Form1_split_Draw {
             get {

@@ -1,0 +1,19 @@
+#!/bin/bash
+# Stand-in for the program's installer: on the first start it puts the sample client settings in
+# place (a root label and one configuration, its drop folders under ~/DropFolders), then starts
+# the manager, under Xvfb where there is no display. The arguments go to the program.
+set -e
+here=$(cd "$(dirname "$0")" && pwd)
+exe="$here/../../src/bin/Debug/DropClientManager.exe"
+# Mono's LocalApplicationData; ProductSettings.CommonDataFolder is the product's folder under it.
+common="${XDG_DATA_HOME:-$HOME/.local/share}/Fenvevia"
+if [ ! -f "$common/ClientSettings.cfg" ]; then
+    folders="$HOME/DropFolders"
+    mkdir -p "$common" "$folders"/{Inbox,Posted,Failed,Logs,Done}
+    sed -e "s|@COMMON@|$common|g" -e "s|@FOLDERS@|$folders|g" "$here/ClientSettings.cfg" > "$common/ClientSettings.cfg"
+fi
+export FONTCONFIG_FILE="${FONTCONFIG_FILE:-$here/../fonts/fonts.conf}"
+if [ -n "$DISPLAY" ]; then
+    exec mono "$exe" "$@"
+fi
+exec xvfb-run -a -s "-screen 0 1280x1024x24" mono "$exe" "$@"
