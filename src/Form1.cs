@@ -1046,7 +1046,7 @@ namespace DropClientManager
                     // The configuration is removed from storage first. Only then is the node taken
                     // out of the tree.
                     DC.Delete(cs);
-                    treeConfigs.Nodes.Remove(tn);
+                    tn.Remove();
                     tn = null;
                     FenveviaTracer.Trace("() - node deleted");
                 }
@@ -1105,7 +1105,7 @@ namespace DropClientManager
         {
             treeConfigs.Focus();
             if (m_bInitMinimised)
-                Close();
+                BeginInvoke(new MethodInvoker(Close));
         }
 
         private void timer1_Tick(object sender, EventArgs e)

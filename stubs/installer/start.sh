@@ -10,10 +10,11 @@ common="${XDG_DATA_HOME:-$HOME/.local/share}/Fenvevia"
 if [ ! -f "$common/ClientSettings.cfg" ]; then
     folders="$HOME/DropFolders"
     mkdir -p "$common" "$folders"/{Inbox,Posted,Failed,Logs,Done}
-    sed -e "s|@COMMON@|$common|g" -e "s|@FOLDERS@|$folders|g" "$here/ClientSettings.cfg" > "$common/ClientSettings.cfg"
+    sed -e "s|@COMMON@|$common|g" -e "s|@FOLDERS@|$folders|g" -e "s|@SERVER@|$here/WebService.txt|g" "$here/ClientSettings.cfg" > "$common/ClientSettings.cfg"
 fi
 export FONTCONFIG_FILE="${FONTCONFIG_FILE:-$here/../fonts/fonts.conf}"
 if [ -n "$DISPLAY" ]; then
     exec mono "$exe" "$@"
 fi
-exec xvfb-run -a -s "-screen 0 1280x1024x24" mono "$exe" "$@"
+# Xvfb has no window manager of its own; openbox minimises the window to the tray.
+exec xvfb-run -a -s "-screen 0 1280x1024x24" sh -c 'openbox >/dev/null 2>&1 & exec mono "$0" "$@"' "$exe" "$@"
