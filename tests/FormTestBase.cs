@@ -32,6 +32,8 @@ namespace DropClientManager.Tests
             m_sHome = Path.Combine(Path.GetTempPath(), "dcm-test-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_sHome, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(m_sHome, "data"));
+            Shown.Clear();
+            Answers.Clear();
             m_Answerer = new System.Windows.Forms.Timer();
             m_Answerer.Interval = 50;
             m_Answerer.Tick += AnswerDialogs;
@@ -60,8 +62,10 @@ namespace DropClientManager.Tests
         {
             string sFolders = Path.Combine(m_sHome, "DropFolders");
             string sSample = File.ReadAllText(Path.Combine(TestContext.CurrentContext.TestDirectory, "ClientSettings.cfg"));
+            string sServer = Path.Combine(TestContext.CurrentContext.TestDirectory, "WebService.txt");
             Utils.CreateDirectoryIfNotExists(ProductSettings.CommonDataFolder);
-            File.WriteAllText(Settings.Filename, sSample.Replace("@COMMON@", ProductSettings.CommonDataFolder).Replace("@FOLDERS@", sFolders));
+            File.WriteAllText(Settings.Filename, sSample.Replace("@COMMON@", ProductSettings.CommonDataFolder)
+                                                        .Replace("@FOLDERS@", sFolders).Replace("@SERVER@", sServer));
             return Settings;
         }
 
@@ -105,6 +109,54 @@ namespace DropClientManager.Tests
             t.Dispose();
             if (xCheck != null)
                 throw new Exception("Check failed while the program ran", xCheck);
+        }
+
+        /// <summary>
+        /// Selects the tree's node with that text, as a click does.
+        /// </summary>
+        protected static TreeNode Select(Form1 _Form, string _sText)
+        {
+            TreeView tv = Get<TreeView>(_Form, "treeConfigs");
+            List<TreeNode> lstNodes = new List<TreeNode>();
+            _Form.GetAllNodes(tv.Nodes, ref lstNodes);
+            TreeNode tn = lstNodes.Find(n => n.Text == _sText);
+            tv.SelectedNode = tn;
+            return tn;
+        }
+
+        /// <summary>
+        /// The item of the node's own context menu with that text.
+        /// </summary>
+        protected static MenuItem NodeMenu(TreeNode _Node, string _sText)
+        {
+            foreach (MenuItem mi in _Node.ContextMenu.MenuItems)
+            {
+                if (mi.Text == _sText)
+                    return mi;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// An answer that types the values into the dialog's text boxes, in turn, and clicks OK.
+        /// </summary>
+        protected static Action<Form> TypeIn(params string[] _aValues)
+        {
+            return f =>
+            {
+                int i = 0;
+                foreach (Control c in f.Controls)
+                {
+                    if (c is TextBox)
+                        c.Text = _aValues[i++];
+                }
+                f.AcceptButton.PerformClick();
+            };
+        }
+
+        protected static void Cancel(Form _Dialog)
+        {
+            _Dialog.DialogResult = DialogResult.Cancel;
         }
 
         protected static MenuItem TrayMenu(Form1 _Form, string _sText)

@@ -24,17 +24,21 @@ namespace DropClientManager.Tests
                 Assert.AreEqual("Drop Folders", Get<TextBox>(f, "txtName").Text);
                 Assert.AreEqual(3, Get<ListView>(f, "lstMessages").Columns.Count);
 
-                ExpanderPanel ep = Get<ExpanderPanel>(f, "expanelFolders");
-                Assert.AreEqual("Folders = Drop Folders", ep.Controls[0].Text);
-                int iCollapsed = ep.Height;
-                Call(ep.Controls[0], "OnClick", EventArgs.Empty);
-                Assert.AreEqual(320, ep.Height);
-                Call(ep.Controls[0], "OnClick", EventArgs.Empty);
-                Assert.AreEqual(iCollapsed, ep.Height);
-
                 tv.SelectedNode = tv.Nodes[0].Nodes[0];
                 Assert.AreEqual(Path.Combine(m_sHome, "DropFolders/Inbox"), Get<TextBox>(f, "txtInboxFolder").Text);
                 Assert.AreEqual("demo", Get<TextBox>(f, "txtUsername").Text);
+                Assert.IsTrue(Get<CheckBox>(f, "chkSimplex").Checked);
+                Assert.AreEqual("5", Get<TextBox>(f, "txtNotifyFailTime").Text);
+
+                ExpanderPanel ep = Get<ExpanderPanel>(f, "expanelFolders");
+                Assert.AreEqual("Folders = Sample Letters", ep.Controls[0].Text);
+                int iCollapsed = ep.Height;
+                Call(ep.Controls[0], "OnClick", EventArgs.Empty);
+                Assert.AreEqual(320, ep.Height);
+                Assert.AreEqual(ep.Bottom + 4, Get<ExpanderPanel>(f, "expanelUser").Top);
+                Call(ep.Controls[0], "OnClick", EventArgs.Empty);
+                Assert.AreEqual(iCollapsed, ep.Height);
+                Assert.AreEqual(ep.Bottom + 4, Get<ExpanderPanel>(f, "expanelUser").Top);
             });
             string sTrace = File.ReadAllText(Settings["TraceFile-Manager"]);
             StringAssert.Contains("DropClientMgrProgram.Main()", sTrace);

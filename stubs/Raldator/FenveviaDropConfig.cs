@@ -74,9 +74,18 @@ namespace Raldator.ClientLibUtils
             return lstConfigs.ToArray();
         }
 
+        /// <summary>
+        /// Writes every configuration given, and their order as the saved order.
+        /// </summary>
         public static void SaveAllConfigs(FenveviaConfigSettings _cs, FenveviaDropConfig[] _aConfigs)
         {
-            throw new NotImplementedException();
+            List<string> lstOrder = new List<string>();
+            foreach (FenveviaDropConfig DC in _aConfigs)
+            {
+                DC.Save(_cs);
+                lstOrder.Add(DC.Index);
+            }
+            _cs[ORDER_KEY] = String.Join(",", lstOrder.ToArray());
         }
 
         /// <summary>
@@ -95,19 +104,45 @@ namespace Raldator.ClientLibUtils
             }
         }
 
+        /// <summary>
+        /// Writes every property; a configuration new to the settings joins the end of the saved
+        /// order, after its parent.
+        /// </summary>
         public void Save(FenveviaConfigSettings _cs)
         {
-            throw new NotImplementedException();
+            foreach (PropertyInfo pi in StoredProperties())
+                _cs[Key(pi)] = TypeDescriptor.GetConverter(pi.PropertyType).ConvertToInvariantString(pi.GetValue(this, null));
+            List<string> lstOrder = SavedOrder(_cs);
+            if (!lstOrder.Contains(Index))
+            {
+                lstOrder.Add(Index);
+                _cs[ORDER_KEY] = String.Join(",", lstOrder.ToArray());
+            }
         }
 
+        /// <summary>
+        /// Takes the configuration's keys and its place in the saved order out of the settings.
+        /// </summary>
         public void Delete(FenveviaConfigSettings _cs)
         {
-            throw new NotImplementedException();
+            foreach (PropertyInfo pi in StoredProperties())
+                _cs[Key(pi)] = "";
+            List<string> lstOrder = SavedOrder(_cs);
+            lstOrder.Remove(Index);
+            _cs[ORDER_KEY] = String.Join(",", lstOrder.ToArray());
         }
 
+        /// <summary>
+        /// A new, enabled configuration under this one, with a new unique Index.
+        /// </summary>
         public FenveviaDropConfig CreateChild(string _sName, string _sInboxFolder, CfgType _Type)
         {
-            throw new NotImplementedException();
+            FenveviaDropConfig DC = new FenveviaDropConfig(Guid.NewGuid().ToString("N"), _Type);
+            DC.ParentIndex = Index;
+            DC.Title = _sName;
+            DC.InboxFolder = _sInboxFolder;
+            DC.Enabled = true;
+            return DC;
         }
 
         public string ToNodeTitleString()
