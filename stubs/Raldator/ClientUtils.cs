@@ -58,14 +58,21 @@ namespace Raldator.ClientLibUtils
             _Button.BackColor = _bEnable ? ProductSettings.ThemeColour : Color.Silver;
         }
 
+        /// <summary>
+        /// A PDF by the name's extension.
+        /// </summary>
         public static bool IsPdfDoc(string _sFile)
         {
-            throw new NotImplementedException();
+            return Path.GetExtension(_sFile).Is(".pdf");
         }
 
+        /// <summary>
+        /// A Word document (.doc, .docx or .rtf) by the name's extension.
+        /// </summary>
         public static bool IsWordDoc(string _sFile)
         {
-            throw new NotImplementedException();
+            string sExt = Path.GetExtension(_sFile);
+            return sExt.Is(".doc") || sExt.Is(".docx") || sExt.Is(".rtf");
         }
     }
 }
