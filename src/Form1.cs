@@ -1189,8 +1189,8 @@ namespace DropClientManager
                     tn.StateImageIndex = !((FenveviaDropConfig)tn.Tag).Enabled ? 2 : a[2] == "0" ? 0 : 1;
                     lock (m_SelectLock)
                     {
-                        // When a node goes from bad to good, its panels are reloaded from storage.
-                        if (iStatus == 1 && tn.StateImageIndex == 0)
+                        // When the selected node goes from bad to good, its panels are reloaded from storage.
+                        if (iStatus == 1 && tn.StateImageIndex == 0 && tn == this.treeConfigs.SelectedNode)
                             UpdatePanelsFromNode(tn);
                     }
                 }

@@ -38,12 +38,27 @@ namespace DropClientManager.Tests
             Tick(f);
             Assert.AreEqual(1, tn.StateImageIndex);
             Assert.AreEqual(2, tnOff.StateImageIndex);
+            ImageList il = Get<TreeView>(f, "treeConfigs").StateImageList;
+            Func<TreeNode, int> Icon = n => ((Bitmap)il.Images[n.StateImageIndex]).GetPixel(8, 8).ToArgb();
+            Assert.AreEqual(Color.FromArgb(204, 0, 0).ToArgb(), Icon(tn));
+            Assert.AreEqual(Color.FromArgb(153, 153, 153).ToArgb(), Icon(tnOff));
 
             Settings["DropConfig.2.Username"] = "other";
             File.WriteAllText(Path.Combine(ProductSettings.CommonDataFolder, "ServiceStatus.txt"), "2~Sample Letters~0\n");
             Tick(f);
-            Assert.AreEqual(0, tn.StateImageIndex);
+            Assert.AreEqual(Color.FromArgb(0, 153, 0).ToArgb(), Icon(tn));
             Assert.AreEqual("other", Get<TextBox>(f, "txtUsername").Text);
+
+            // A status turning good for a node that is not selected leaves the selected node's panels.
+            Select(f, "Drop Folders");
+            File.WriteAllText(Path.Combine(ProductSettings.CommonDataFolder, "ServiceStatus.txt"), "2~Sample Letters~1\n");
+            Tick(f);
+            File.WriteAllText(Path.Combine(ProductSettings.CommonDataFolder, "ServiceStatus.txt"), "2~Sample Letters~0\n");
+            Tick(f);
+            Assert.AreEqual(0, tn.StateImageIndex);
+            Assert.AreEqual("Drop Folders", Get<TextBox>(f, "txtName").Text);
+            Get<Button>(f, "btnSave").PerformClick();
+            Assert.AreEqual("Drop Folders", Settings["DropConfig.1.Title"]);
         }
 
         [Test]

@@ -16,5 +16,6 @@ export FONTCONFIG_FILE="${FONTCONFIG_FILE:-$here/../fonts/fonts.conf}"
 if [ -n "$DISPLAY" ]; then
     exec mono "$exe" "$@"
 fi
-# Xvfb has no window manager of its own; openbox minimises the window to the tray.
-exec xvfb-run -a -s "-screen 0 1280x1024x24" sh -c 'openbox >/dev/null 2>&1 & exec mono "$0" "$@"' "$exe" "$@"
+# Xvfb has no window manager or desktop of its own: openbox minimises the window, and trayer is
+# the desktop's tray, where the program's tray icon shows.
+exec xvfb-run -a -s "-screen 0 1280x1024x24" sh -c 'openbox >/dev/null 2>&1 & trayer --edge bottom --align right --widthtype pixel --width 100 --height 24 >/dev/null 2>&1 & exec mono "$0" "$@"' "$exe" "$@"
