@@ -132,7 +132,7 @@ namespace DropClientManager
             this.treeConfigs.TabIndex = 0;
             this.treeConfigs.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeConfigs_BeforeSelect);
             this.treeConfigs.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeConfigs_AfterSelect);
-            this.treeConfigs.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeConfigs_NodeMouseClick);
+            this.treeConfigs.MouseDown += new System.Windows.Forms.MouseEventHandler(this.treeConfigs_MouseDown);
             this.treeConfigs.MouseUp += new System.Windows.Forms.MouseEventHandler(this.treeConfigs_MouseUp);
             // 
             // pctBrand

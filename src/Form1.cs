@@ -968,14 +968,14 @@ namespace DropClientManager
         {
         }
 
-        private void treeConfigs_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        private void treeConfigs_MouseDown(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Right)
+            TreeNode tn = treeConfigs.GetNodeAt(e.X, e.Y);
+            if (e.Button == MouseButtons.Right && tn != null)
             {
-                treeConfigs.SelectedNode = e.Node;
-                // The node is selected before its menu opens, so the panels show the node the menu
-                // acts on.
-                e.Node.ContextMenu.Show(treeConfigs, new Point(e.X, e.Y));
+                // The node is selected as the button goes down, before the framework opens its
+                // menu, so the panels show the node the menu acts on.
+                treeConfigs.SelectedNode = tn;
             }
         }
 

@@ -101,6 +101,24 @@ namespace DropClientManager.Tests
         }
 
         [Test]
+        public void ARightClickSelectsTheNodeItsMenuActsOn()
+        {
+            Seed();
+            Form1 f = Start();
+            TreeView tv = Get<TreeView>(f, "treeConfigs");
+            TreeNode tn = tv.Nodes[0].Nodes[0];
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Right, 1, tn.Bounds.X + 5, tn.Bounds.Y + 5, 0);
+            Call(tv, "OnMouseDown", e);
+            Assert.AreSame(tn, tv.SelectedNode);
+            Assert.AreEqual("Sample Letters", Get<TextBox>(f, "txtName").Text);
+
+            Answers.Enqueue(TypeIn("Invoices", Folder("Invoices")));
+            NodeMenu(tn, "Add New Config").PerformClick();
+            Call(tv, "OnMouseUp", e);
+            Assert.AreEqual("Invoices", tv.SelectedNode.Text);
+        }
+
+        [Test]
         public void AddNewLabelSavesADisabledLabel()
         {
             Seed();
