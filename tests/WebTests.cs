@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -51,10 +52,14 @@ namespace DropClientManager.Tests
         public void ClientOptionsHideTheirPanels()
         {
             FenveviaConfigSettings cs = Seed();
+            Form1 f = Start();
+            Point ptStack = Get<Panel>(f, "pnlStack").Location;
+            f.Dispose();
             string sServer = Path.Combine(m_sHome, "server.txt");
             File.WriteAllText(sServer, File.ReadAllText(cs["WebService URL"]).Replace("ClientOptions=", "ClientOptions=HIDE_COLLATE_SPLIT,HIDE_COLLATE_XML"));
             cs["WebService URL"] = new Uri(sServer).AbsoluteUri;
-            Form1 f = Start();
+            f = Start();
+            Assert.AreEqual(ptStack, Get<Panel>(f, "pnlStack").Location);
             Select(f, "Sample Letters");
             Assert.IsFalse(Get<ExpanderPanel>(f, "expanelSplit").Visible);
             Assert.IsFalse(Get<ExpanderPanel>(f, "expanelXmlProcess").Visible);

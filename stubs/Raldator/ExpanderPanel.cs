@@ -58,8 +58,8 @@ namespace Raldator.ClientLibUtils
             m_bExpanded = false;
             Height = iHeaderHeight;
             _Container.Controls.Add(this);
-            PanelList.Add(this);
             Visible = !_bHidden;
+            PanelList.Add(this);
             SetTitle();
         }
 
