@@ -283,9 +283,10 @@ namespace DropClientManager
                     sTitle = String.Format(Properties.Resources.Form1_split_Keyword, txtSplitKeyword.Text);
                     System.Drawing.Graphics g = expanelSplit.CreateGraphics();
                     int iMsgLen = (int)(g.MeasureString(expanelSplit.BaseTitle + " = " + sTitle, expanelSplit.Font).Width);
-                    // When the title would not fit within the panel width less 6 px, the keyword
-                    // is cut to its first 10 characters plus "...".
-                    if (iMsgLen > expanelSplit.Width - 6)
+                    g.Dispose();
+                    // When the title would not fit within the panel width less 6 px, a keyword
+                    // longer than 10 characters is cut to its first 10 characters plus "...".
+                    if (iMsgLen > expanelSplit.Width - 6 && txtSplitKeyword.Text.Length > 10)
                         sTitle = sTitle.Replace(txtSplitKeyword.Text, txtSplitKeyword.Text.Substring(0,10) + "...");
                 }
                 else if (rdoSplitPage.Checked)
@@ -388,7 +389,8 @@ namespace DropClientManager
 
         /// <summary>
         /// Loads the node's configuration from the settings store and pushes it into the controls.
-        /// Any exception is logged and swallowed, so the form stays usable.
+        /// Any exception is logged and swallowed, and the panels are enabled again so the form
+        /// stays usable; Save is not, so a half-loaded configuration is not saved.
         /// </summary>
         private void UpdatePanelsFromNode(TreeNode _TN)
         {
@@ -532,6 +534,8 @@ namespace DropClientManager
             catch (Exception x)
             {
                 FenveviaTracer.Error(x);
+                Cursor.Current = Cursors.Default;
+                EnablePanels(true);
             }
             
             FenveviaTracer.Trace("() - return");
@@ -1132,11 +1136,13 @@ namespace DropClientManager
             try
             {
                 IntPtr hSysMenu = GetSystemMenu(this.Handle, false);
-                ServiceController sc = new ServiceController(ProductSettings.GetServiceName(Feature.DROP_CLIENT));
-                // Stop is enabled only while the service is Running, and Start only while it is
-                // Stopped. In any pending state both are greyed.
-                EnableMenuItem(hSysMenu, ID_MENU_STOP, sc.Status == ServiceControllerStatus.Running ? MF_ENABLED : MF_DISABLED);
-                EnableMenuItem(hSysMenu, ID_MENU_START, sc.Status == ServiceControllerStatus.Stopped ? MF_ENABLED : MF_DISABLED);
+                using (ServiceController sc = new ServiceController(ProductSettings.GetServiceName(Feature.DROP_CLIENT)))
+                {
+                    // Stop is enabled only while the service is Running, and Start only while it is
+                    // Stopped. In any pending state both are greyed.
+                    EnableMenuItem(hSysMenu, ID_MENU_STOP, sc.Status == ServiceControllerStatus.Running ? MF_ENABLED : MF_DISABLED);
+                    EnableMenuItem(hSysMenu, ID_MENU_START, sc.Status == ServiceControllerStatus.Stopped ? MF_ENABLED : MF_DISABLED);
+                }
             }
             catch (Exception)
             { }
@@ -1500,8 +1506,9 @@ namespace DropClientManager
 
         void txtNotifyFailTime_TextChanged(object sender, EventArgs e)
         {
-            // Any value that parses as 0 or less, including an empty box, is reset to 1.
-            if (txtNotifyFailTime.Text.jsParseInt() <= 0)
+            // Any value other than "0" (notify on every failure) that parses as 0 or less,
+            // including an empty box, is reset to 1.
+            if (txtNotifyFailTime.Text != "0" && txtNotifyFailTime.Text.jsParseInt() <= 0)
                 txtNotifyFailTime.Text = "1";
         }
     }

@@ -196,12 +196,12 @@ namespace DropClientManager.Tests
             Assert.IsFalse(chkRecurse.Checked);
             Assert.AreEqual("False", Settings["DropConfig.2.RecurseInbox"]);
 
-            // The notify time takes digits only, and "0" or empty becomes "1".
+            // The notify time takes digits only; "0" (every failure) stays, and empty becomes "1".
             Assert.IsTrue(KeyRefused(f, "txtNotifyFailTime", 'a'));
             Assert.IsFalse(KeyRefused(f, "txtNotifyFailTime", '7'));
             TextBox txtTime = Get<TextBox>(f, "txtNotifyFailTime");
             txtTime.Text = "0";
-            Assert.AreEqual("1", txtTime.Text);
+            Assert.AreEqual("0", txtTime.Text);
             txtTime.Text = "";
             Assert.AreEqual("1", txtTime.Text);
 
