@@ -1513,7 +1513,7 @@ namespace DropClientManager
         }
     }
 
-    public static partial class Extensions2
+    public static partial class TreeViewExtensions
     {
         /// <summary>
         /// Searches all descendants by node Name, which holds the configuration Index, and returns

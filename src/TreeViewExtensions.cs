@@ -5,7 +5,7 @@ namespace DropClientManager
     /// <summary>
     /// Tree lookup helpers for TreeView controls.
     /// </summary>
-    public static partial class Extensions2
+    public static partial class TreeViewExtensions
     {
         public static TreeNode FindSingleNode(this TreeView _tv, string _sNodeIndex)
         {
