@@ -28,7 +28,7 @@ namespace DropClientManager
         private const int ID_MENU_START = 1;
         private const int ID_MENU_STOP = 2;
         private const int ID_MENU_URL = 3;
-        private const int ID_MENU_STMP = 4;
+        private const int ID_MENU_SMTP = 4;
 
         [DllImport("user32.dll", EntryPoint = "GetSystemMenu", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern IntPtr GetSystemMenu(IntPtr hWnd, bool bRevert);
@@ -432,10 +432,10 @@ namespace DropClientManager
                         m_Templates = m_WebServerAPI.GetTemplates();
                         PopulateTemplatesCombo();
                     }
-                    catch (Exception xxx)
+                    catch (Exception x)
                     {
-                        FenveviaTracer.Error(xxx);
-                        MessageBox.Show(xxx.Message, Properties.Resources.Form1_msg_ConfigError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        FenveviaTracer.Error(x);
+                        MessageBox.Show(x.Message, Properties.Resources.Form1_msg_ConfigError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         m_Templates.Clear();
                         // If login fails, a single placeholder template with the saved name is
                         // listed, so the selection and later save keep that name.
@@ -836,9 +836,9 @@ namespace DropClientManager
                 sw = new StreamWriter(Path.Combine(ProductSettings.CommonDataFolder, "reload.me"));
                 sw.Write("");
             }
-            catch (Exception xxx)
+            catch (Exception x)
             {
-                FenveviaTracer.Error(xxx);
+                FenveviaTracer.Error(x);
             }
             finally
             {
@@ -1292,7 +1292,7 @@ namespace DropClientManager
                     }
                 }
             }
-            else if (m.Msg == WM_SYSCOMMAND && (int)m.WParam == ID_MENU_STMP)
+            else if (m.Msg == WM_SYSCOMMAND && (int)m.WParam == ID_MENU_SMTP)
             {
                 FenveviaConfigSettings cs = ClientUtils.OpenClientConfigSettings(Feature.DROP_CLIENT, false);
                 string sUrl = cs["SMTP server"];
@@ -1350,7 +1350,7 @@ namespace DropClientManager
             AppendMenu(hSysMenu, MF_STRING, ID_MENU_STOP,  Properties.Resources.Form1_Designer_Stop_Service);
             AppendMenu(hSysMenu, MF_STRING, ID_MENU_START, Properties.Resources.Form1_Designer_Start_Service);
             AppendMenu(hSysMenu, MF_STRING, ID_MENU_URL,   Properties.Resources.Form1_Designer_Change_Url);
-            AppendMenu(hSysMenu, MF_STRING, ID_MENU_STMP,  "Set SMTP server");
+            AppendMenu(hSysMenu, MF_STRING, ID_MENU_SMTP,  "Set SMTP server");
         }
 
         private void btnSplitKeywordDraw_MouseClick(object sender, MouseEventArgs e)
