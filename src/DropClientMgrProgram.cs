@@ -78,8 +78,7 @@ namespace DropClientManager
                 ClientUtils.VERSION_NUMBER.Replace(".","_"));
             // A zero timeout tests ownership without blocking; a second launch gets false straight
             // away.
-            Boolean firstInstance = s_Mutex.WaitOne(0, false);
-            return firstInstance;
+            return s_Mutex.WaitOne(0, false);
         }
 
     }

@@ -79,7 +79,7 @@ namespace DropClientManager
             this.ClientSize = new Size(930, 780);
 
             InitNotifyIcon();
-            this.pctBrand.Image = (Image)ProductSettings.GetBanner();
+            this.pctBrand.Image = ProductSettings.GetBanner();
             this.pctBrand.SizeMode = PictureBoxSizeMode.Zoom;
 
             string sBaseFolder = ProductSettings.UserDataFolder;
@@ -1245,14 +1245,11 @@ namespace DropClientManager
 
             if (m.Msg == DropClientMgrProgram.WM_DROPCLIENTACTIVATE)
             {
-                IntPtr wParam = m.WParam;
                 // Another instance's activation request is honoured only if both wParam and lParam
                 // match the agreed values.
-                if (wParam.ToInt32() == DropClientMgrProgram.wParam)
+                if (m.WParam.ToInt32() == DropClientMgrProgram.wParam)
                 {
-                    int lParam = m.LParam.ToInt32();
-
-                    if (lParam == DropClientMgrProgram.lParam)
+                    if (m.LParam.ToInt32() == DropClientMgrProgram.lParam)
                     {
                         IconMenuItem_ClickOpen(null, null);
                     }
